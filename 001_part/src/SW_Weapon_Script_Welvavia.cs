@@ -84,7 +84,7 @@ public class SW_Weapon_Script_Welvavia : MonoBehaviour
 				UnityEngine.Object.Instantiate(mcgunhitfire, raycastHit.point, Quaternion.LookRotation(raycastHit.normal));
 				// DontRequireReceiver lets the ray hit objects with no ApplyDamage handler without
 				// an error.
-				UnityRuntimeServices.Invoke(raycastHit.collider, "SendMessageUpwards", new object[2] { "ApplyDamage", damage, SendMessageOptions.DontRequireReceiver }, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(raycastHit.collider, "SendMessageUpwards", new object[3] { "ApplyDamage", damage, SendMessageOptions.DontRequireReceiver }, typeof(MonoBehaviour));
 				Result_score.Totalhits++;
 			}
 			Shotflag = 0;

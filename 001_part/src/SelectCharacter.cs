@@ -11,13 +11,13 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
     
     public UnityEngine.Transform[] playersPos;
     
-    public static object currentPlayer;
+    public static UnityEngine.GameObject currentPlayer;
     
     public static object PlayerNum;
     
     public static object selectPlayerNum;
     
-    public static object StartPlayer;
+    public static int StartPlayer;
     
     private int flightPattern = 0;
     
