@@ -11,7 +11,7 @@ public class FlockLookAt : MonoBehaviour {
 	public virtual void LateUpdate (){
 		// Skipped while unassigned or destroyed.
 		if(boidController) {
-			Vector3 flockPos = (Vector3)UnityScript.Lang.UnityRuntimeServices.GetProperty(boidController.GetComponent("Boid Controller"), "flockCenter");
+			Vector3 flockPos = (Vector3)UnityScript.Lang.UnityRuntimeServices.GetProperty(boidController.GetComponent("BoidController"), "flockCenter");
 			transform.LookAt(flockPos + boidController.transform.position);
 		}
 	}
