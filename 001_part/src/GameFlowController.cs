@@ -42,6 +42,7 @@ public class GameFlowController : MonoBehaviour {
 		// first sky.
 		Skybox_stage1Mat.SetFloat("_Blend", 0.0f);//初期化
 		moveairplane_NeuroiRootControl.neuroiRootOfset = 0;//ネ路位置の初期化
+		BossAwakeFlg = false;
 	}
 	
 	public virtual void Update () {
@@ -119,7 +120,7 @@ public class GameFlowController : MonoBehaviour {
 			msgtext[num].pixelInset = inset;
 			
 			StartCoroutine(CameraWindowClose());//メッセージを見やすくするための小窓を移動
-			StartCoroutine(MovieWindowClose());//下のメッセージウィンドウをもとに戻す
+			StartCoroutine(MovieWindowClose((int)windowNum));//下のメッセージウィンドウをもとに戻す
 			TimeLeft.timerRestart = 1;
 		}else{
 			yield break;
@@ -136,12 +137,11 @@ public class GameFlowController : MonoBehaviour {
 			yield return new WaitForSeconds(0.001f);//0.001秒待つ
 		}
 	}
-	public virtual IEnumerator MovieWindowClose(){//メッセージ表示させるウィンドウを消滅
-		// Always closes msgMovie[1], whichever window index was opened.
+	public virtual IEnumerator MovieWindowClose(int ii){//メッセージ表示させるウィンドウを消滅
 		for(int iy = 160;iy >= 0;iy=iy-40){
-			Rect inset = msgMovie[1].pixelInset;
+			Rect inset = msgMovie[ii].pixelInset;
 			inset.height = iy;//高さを160から0にする。
-			msgMovie[1].pixelInset = inset;
+			msgMovie[ii].pixelInset = inset;
 			yield return null;//1フレーム待つ
 		}
 	}

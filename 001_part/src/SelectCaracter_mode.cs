@@ -234,10 +234,9 @@ public class SelectCaracter_mode : UnityEngine.MonoBehaviour
                     UnityEngine.Debug.Log(RuntimeServices.op_Addition("Num=", Num));
                 }
                 
-                // When Num is 3, meaning all three are chosen, it is clamped to 2 so the last pick
-                // is the one undone.
-                if (Num > 2) {
-                    Num = 2;
+                // The last pick is at Num - 1; with nothing chosen Num stays 0.
+                if (Num > 0) {
+                    Num -= 1;
                 }
                 
                 // This uses PlayerNumber[Num] even when Num is 0 with nothing chosen, so it
@@ -248,10 +247,6 @@ public class SelectCaracter_mode : UnityEngine.MonoBehaviour
                 removedInset.y = (float)-300;
                 SelectTargetIcon[SelectCharacter.PlayerNumber[Num] - 1].pixelInset = removedInset;
                 selectFlag[SelectCharacter.PlayerNumber[Num]] = true;
-                Num -= 1;
-                if (Num < 0) {
-                    Num = 0;
-                }
                 
             }
             
@@ -264,15 +259,13 @@ public class SelectCaracter_mode : UnityEngine.MonoBehaviour
         // 4, 5 and 6.
         for (int i = 3; i < SelectCaracter_mode.selectNum; i += 1) {
             while (true) {
-                // Random.Range with integers excludes the upper bound, so this draws 0..9. The
-                // loop repeats until it finds a free flag, so it never ends if no free flag
-                // remains in 0..9.
-                int RamdomNum = UnityEngine.Random.Range(0, 10);
+                // Random.Range with integers excludes the upper bound, so this draws an aircraft
+                // number, 1..11. The loop repeats until it finds a free flag.
+                int RamdomNum = UnityEngine.Random.Range(1, 12);
                 
                 UnityEngine.Debug.Log(RuntimeServices.op_Addition("RandomRange=",RamdomNum));
                 if (selectFlag[RamdomNum]) {
-                    // The stored value is the raw draw, while the player picks are stored as
-                    // CurrentSelect + 1.
+                    // Stored like the player picks, which are CurrentSelect + 1.
                     SelectCharacter.PlayerNumber[i] = RamdomNum;
                     selectFlag[RamdomNum] = false;
                     

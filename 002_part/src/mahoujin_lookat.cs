@@ -9,15 +9,14 @@ public class mahoujin_lookat : MonoBehaviour {
 	
 	public void Update (){
 		
-			Transform target = null;  /* Variable used to keep track of  */
-			target.position = CharacterDamage.hit_Pos; /* CharacterDamage underlying substitution */
+			Vector3 target = CharacterDamage.hit_Pos;  /* Variable used to keep track of, CharacterDamage underlying substitution */
 			// print writes to the Console every frame.
 			print (CharacterDamage.hit_Pos);
 		
 		if(target != null){
 			transform.LookAt(target);
 			// Debug.DrawLine is an editor aid and draws nothing in a built player.
-			Debug.DrawLine(transform.position, target.position, Color.red);
+			Debug.DrawLine(transform.position, target, Color.red);
 		}
 			
 	}
