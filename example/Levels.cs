@@ -132,7 +132,7 @@ public static class Levels
 		bulletCollider.isTrigger = true;
 		bulletCollider.radius = 2.5f;
 		bullet.AddComponent<bullet_collision>().impactPrefab = p.impact;
-		bullet.AddComponent<TimedObjectDestructor>().timeOut = 3;
+		bullet.AddComponent<TimedObjectDestructor>().timeOut = 5;
 		p.bullet = Engine.MakePrefab(bullet);
 
 		GameObject explosion = Obj("Explosion");
