@@ -150,6 +150,9 @@ public class JobTests
 		Play.Wait(3);
 		Play.Keys("f2");
 		Assert.True(Play.Heard("level 1 strike_w_STAGE01 loaded"));
+		Play.Wait(0.5);
+		Assert.Equal(0, moveairplane.gameover);
+		Assert.Contains("sensor front   0", Play.Texts);
 	}
 
 	[Fact]

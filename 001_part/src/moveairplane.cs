@@ -39,8 +39,8 @@ public class moveairplane : MonoBehaviour
 		Total_Score = 0;
 		speed = 0;
 		TopSpeed = 1000;
-		// The old level's ground is gone without a trigger exit.
-		groundtrigger.triggered = 0;
+		// The old level's sensors are gone without a trigger exit.
+		groundtrigger.triggered = sensorrear.pi = sensorfront.pg = sensorfrontup.ph = 0;
 		startPosition = transform.position;
 		startRotation = transform.rotation;
 	}

@@ -20,7 +20,6 @@ namespace UnityEngine
 		/// <summary>The GUI of the last frame.</summary>
 		public static List<GuiRecord> Gui { get; private set; } = new List<GuiRecord>();
 		public static bool QuitRequested { get; internal set; }
-		public static int FrameCount => frame;
 
 		internal static double time, levelTime;
 		static int frame, batch, pendingLevel = -1;
@@ -43,7 +42,7 @@ namespace UnityEngine
 			Events.Clear(); Errors.Clear(); Gui = new List<GuiRecord>();
 			time = levelTime = 0; frame = 0; pendingLevel = -1; QuitRequested = false; Time.timeScale = 1;
 			Input.SetFrame(null, null);
-			Input.SetFrame(null, null);
+			Input.SetFrame(null, null); // nothing held in this frame nor the one before
 		}
 
 		/// <summary>Takes the object and its children out of the scene, as a prefab that only Instantiate copies.</summary>

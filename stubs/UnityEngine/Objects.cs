@@ -45,8 +45,6 @@ namespace UnityEngine
 		internal bool selfActive = true, prefab, kept;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
