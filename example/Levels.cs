@@ -325,7 +325,7 @@ public static class Levels
 		Part("effectCube_ripple", chase.transform, 0, 0, 1);
 		Part("effectCube_blood", chase.transform, 0, 0, 1).AddComponent<Animation>();
 		GameObject radarCam = Obj("raderCamera", 0, 500, 0);
-		radarCam.AddComponent<Camera>();
+		radarCam.AddComponent<Camera>().rect = new Rect(0, 0.8f, 0.125f, 0.2f);
 
 		// Enemies: the sub group ahead on the flight path, the boss (asleep) further on, the nest below it.
 		GameObject subs = Obj("EnemySub");
@@ -350,7 +350,9 @@ public static class Levels
 		GameObject flock = Obj("Flock", -300, 80, 300);
 		flock.AddComponent<BoidController>();
 		for (int i = 0; i < 5; i++) Part($"Gull{i + 1}", flock.transform, i * 4, i % 2, i * 3).AddComponent<SeagullSoundHeat>();
-		Obj("FlockWatcher", -250, 60, 200).AddComponent<FlockLookAt>().boidController = flock.transform;
+		GameObject watcher = Obj("FlockWatcher", -250, 60, 200);
+		watcher.AddComponent<Camera>().rect = new Rect(0.78f, 0.02f, 0.2f, 0.2f);
+		watcher.AddComponent<FlockLookAt>().boidController = flock.transform;
 		Part("Mahoujin", null, 0, 60, 300).AddComponent<mahoujin_lookat>();
 
 		// Sound.

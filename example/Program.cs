@@ -2,8 +2,8 @@
 //   a line lists the keys and buttons held in that frame (z x y n up down left right return f2 escape Fire5 Fire6
 //   Changer); an empty line is a frame with nothing held; "wait S" runs S seconds with nothing held;
 //   "click X Y" clicks the mouse at that screen point; a line starting with # is a comment.
-// After each line it prints what was heard or loaded, then the GUI of the last frame where it differs from its
-// last print. It stops at the end of input or when the game quits.
+// After each line it prints what was heard or loaded, then, where it differs from its last print, the screen of
+// the last frame: the camera views on it and the GUI. It stops at the end of input or when the game quits.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,10 +31,11 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 	foreach (var heard in Engine.Events.GroupBy(e => e))
 		Console.WriteLine(heard.Count() == 1 ? $"> {heard.Key}" : $"> {heard.Key} (x{heard.Count()})");
 	Engine.Events.Clear();
-	List<string> screen = Engine.Gui.Select(r => r.ToString()).ToList();
+	List<string> screen = Camera.allCameras.Where(c => c.rect.width > 0 && c.rect.height > 0)
+		.Select(c => $"view {c.name} {c.rect} at {c.transform.position} facing {c.transform.forward}")
+		.Concat(Engine.Gui.Select(r => r.ToString())).ToList();
 	if (screen.SequenceEqual(shown)) continue;
 	shown = screen;
-	if (Camera.main is Camera view) Console.WriteLine($"  view from {view.name} at {view.transform.position}");
 	foreach (string item in screen) Console.WriteLine("  " + item);
 }
 if (Engine.QuitRequested) Console.WriteLine("== quit");

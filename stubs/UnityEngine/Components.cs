@@ -122,13 +122,25 @@ namespace UnityEngine
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float fieldOfView = 60;
 
+		/// <summary>The enabled cameras of active objects.</summary>
+		public static Camera[] allCameras
+		{
+			get
+			{
+				var cameras = new List<Camera>();
+				foreach (GameObject go in Engine.Objects())
+					if (go.selfActive && go.camera is Camera c && c.enabled) cameras.Add(c);
+				return cameras.ToArray();
+			}
+		}
+
 		/// <summary>The first enabled camera tagged MainCamera on an active object.</summary>
 		public static Camera main
 		{
 			get
 			{
-				foreach (GameObject go in Engine.Objects())
-					if (go.selfActive && go.tag == "MainCamera" && go.camera is Camera c && c.enabled) return c;
+				foreach (Camera c in allCameras)
+					if (c.tag == "MainCamera") return c;
 				return null;
 			}
 		}
