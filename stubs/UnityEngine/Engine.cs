@@ -214,7 +214,7 @@ namespace UnityEngine
 
 		// ---- creation and destruction ----
 
-		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (Object.IsNull(original) || source == null) throw new ArgumentException("The Object you want to instantiate is null.");
@@ -224,7 +224,8 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (var pair in map)
 				if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-			if (position.HasValue) { copy.transform.position = position.Value; copy.transform.rotation = rotation.Value; }
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			EndBatch();
 			return map[original];
 		}

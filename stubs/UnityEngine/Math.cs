@@ -73,7 +73,6 @@ namespace UnityEngine
 		}
 
 		public static Quaternion Euler(float x, float y, float z) => Axis(0, 1, 0, y) * Axis(1, 0, 0, x) * Axis(0, 0, 1, z);
-		public static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 
 		float[,] Matrix() => new float[,] {
 			{ 1 - 2 * (y * y + z * z), 2 * (x * y - w * z), 2 * (x * z + w * y) },
