@@ -88,15 +88,18 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.Objects().ToArray())
 				if (go.selfActive && go.rigidbody is Rigidbody body) go.transform.position += body.velocity * dt;
 			List<Collider> all = Colliders();
+			var roots = all.ConvertAll(c => c.Root);
+			var centers = all.ConvertAll(c => c.transform.position);
+			var radii = all.ConvertAll(c => c.WorldRadius);
 			var now = new HashSet<(Collider, Collider)>();
 			var events = new List<Action>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider a = all[i], b = all[j];
-					if (a.Root == b.Root || a.isTrigger && b.isTrigger) continue;
-					Vector3 pa = a.transform.position, pb = b.transform.position;
-					float ra = a.WorldRadius, rb = b.WorldRadius, distance = Vector3.Distance(pa, pb);
+					if (roots[i] == roots[j] || a.isTrigger && b.isTrigger) continue;
+					Vector3 pa = centers[i], pb = centers[j];
+					float ra = radii[i], rb = radii[j], distance = Vector3.Distance(pa, pb);
 					bool trigger = a.isTrigger || b.isTrigger;
 					if (distance < ra + rb)
 					{
