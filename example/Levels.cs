@@ -164,7 +164,6 @@ public static class Levels
 		var craft = new GameObject($"Aircraft{k}") { tag = "Player" };
 		Transform t = craft.transform;
 		craft.AddComponent<SphereCollider>().radius = 1.5f;
-		craft.AddComponent<Rigidbody>();
 		craft.AddComponent<AudioSource>();
 		craft.AddComponent<Animation>();
 		craft.AddComponent<moveairplane>();
