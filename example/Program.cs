@@ -31,7 +31,7 @@ while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 	foreach (var heard in Engine.Events.GroupBy(e => e))
 		Console.WriteLine(heard.Count() == 1 ? $"> {heard.Key}" : $"> {heard.Key} (x{heard.Count()})");
 	Engine.Events.Clear();
-	List<string> screen = Camera.allCameras.Where(c => c.rect.width > 0 && c.rect.height > 0)
+	List<string> screen = Engine.Views.Where(c => c.rect.width > 0 && c.rect.height > 0)
 		.Select(c => $"view {c.name} {c.rect} at {c.transform.position} facing {c.transform.forward}")
 		.Concat(Engine.Gui.Select(r => r.ToString())).ToList();
 	if (screen.SequenceEqual(shown)) continue;

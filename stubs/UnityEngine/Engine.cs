@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception>();
 		/// <summary>The GUI of the last frame.</summary>
 		public static List<GuiRecord> Gui { get; private set; } = new List<GuiRecord>();
+		/// <summary>The cameras that showed the last frame.</summary>
+		public static Camera[] Views { get; private set; } = new Camera[0];
 		public static bool QuitRequested { get; internal set; }
 
 		internal static double time, levelTime;
@@ -75,6 +77,7 @@ namespace UnityEngine
 				if (go.selfActive) GUI.AddScreenElements(go);
 			foreach (MonoBehaviour mb in Behaviours(true)) { GUI.BeginCall(); Call(mb, "OnGUI"); }
 			Gui = new List<GuiRecord>(GUI.records);
+			Views = Camera.allCameras;
 			EndOfFrame();
 		}
 
