@@ -344,7 +344,7 @@ public static class Levels
 		EnemyBullet("EnemyBullet", 0, 100);
 		EnemyBullet("EnemyBullet", 0, 160);
 		EnemyBullet("EnemyBulletL", 0, 220);
-		for (int i = 0; i < 25; i++) EnemyBullet("EnemyBulletL", 40, 60 + 60 * i);
+		for (int i = 0; i < 25; i++) EnemyBullet("EnemyBulletL", 40, 60 + 120 * i);
 
 		GameObject flock = Obj("Flock", -300, 80, 300);
 		flock.AddComponent<BoidController>();

@@ -235,6 +235,8 @@ public class JobTests
 	{
 		Play.Stage(1, 2, 3);
 		var damage = Play.Leader.GetComponent<CharacterDamage>();
+		var spark = new GameObject("spark") { tag = "Finish" };
+		damage.deademit2 = spark;
 		Play.Wait(3.9);
 		Assert.Equal(490, damage.hitPoints);
 		Assert.Equal(1, MixingCrossfade.hitL + MixingCrossfade.hitR);
@@ -243,17 +245,32 @@ public class JobTests
 		Assert.True(Play.Find("mainCamera").animation.IsPlaying("Cam_jiggle Animation"));
 		Assert.True(damage.shield.active);
 		Assert.Contains("0490", Play.Texts);
+		Play.Wait(0.3);
+		Assert.True(spark);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Finish").Length);
 		damage.hitPoints = 5;
-		Play.Wait(1.5);
-		Assert.Equal(-5, damage.hitPoints);
+		Play.Wait(1.2);
+		Assert.Equal(5, damage.hitPoints);
+		Play.Wait(1);
+		Assert.Equal(-25, damage.hitPoints);
 		Assert.True(damage.SmokeEmit.enabled);
 		Assert.True(Play.Find("effectCube_blood").renderer.enabled);
 		Assert.Equal(Color.red, Play.At(1160, 734).Color);
-		Assert.Equal("000-5", Play.At(1160, 734).Text);
-		Play.Wait(1.5);
+		Assert.Equal("000-25", Play.At(1160, 734).Text);
+		Play.Wait(2.1);
+		new GameObject("shot") { tag = "EnemyBullet" }.AddComponent<SphereCollider>().transform.position = Play.Leader.transform.position;
+		Play.Keys();
 		Assert.Equal(1, moveairplane.gameover);
-		Assert.Equal(1, moveairplane.DamageFull);
 		Play.Near(Play.Leader.transform.position, Play.Find("Wreck(Clone)").transform.position, 0.01f);
+		Play.Wait(4);
+		Assert.True(Play.Shown("black").Color.a > 0.25f);
+
+		Play.Stage(1, 2, 3);
+		Object.Destroy(Play.Find("effectCube_blood"));
+		Play.Find("effectCube_ripple").renderer.enabled = true;
+		Play.Keys();
+		Assert.Equal(500, new GameObject("craft").AddComponent<CharacterDamage>().hitPoints);
+		Assert.False(Play.Find("effectCube_ripple").renderer.enabled);
 	}
 
 	[Fact]
@@ -318,11 +335,13 @@ public class JobTests
 		Play.Stage(1, 2, 3);
 		TimeLeft.bossAwake = 1;
 		TimeLeft.bossTimer = 0.5f;
-		Play.Wait(1);
+		Play.Wait(0.4);
+		Engine.Events.Clear();
+		Play.Wait(0.6);
 		Assert.Equal(1, moveairplane.gameover);
-		Assert.True(Play.Heard("GameFlow plays alert"));
-		Assert.NotNull(Play.Shown("black"));
+		Assert.Single(Engine.Events, "GameFlow plays alert");
 		Play.Wait(5);
+		Assert.True(Play.Shown("black").Color.a > 0.3f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("Continue Y or N", Play.Texts);
 		Play.Press("y");

@@ -56,7 +56,7 @@ public class CharacterDamage : MonoBehaviour {
 		hitFilter_A = GameObject.Find("effectCube_blood");
 		
 		if(SmokeEmit) SmokeEmit.enabled = false;
-		if(hitFilter) hitFilter_A.renderer.enabled = false;
+		if(hitFilter) hitFilter.renderer.enabled = false;
 		if(hitFilter_A) hitFilter_A.renderer.enabled = false;
 		hitPoints = StarthitPoints;
 	}
@@ -195,17 +195,18 @@ public class CharacterDamage : MonoBehaviour {
 	}//OnCollision
 	
 	/// <summary>
-	/// hitFlag is cleared one frame after this starts.
+	/// hitFlag is cleared a frame and a second after this starts.
 	/// </summary>
 	public virtual IEnumerator hitWait(){
 		yield return null;
-		new WaitForSeconds(1);
+		yield return new WaitForSeconds(1);
 		hitFlag = 0;
 	}
 	
 	public virtual IEnumerator shieldOn(){
 		//emit & shining shield
-		if(deademit2) Instantiate(deademit2, hit_Pos, transform.rotation);
+		GameObject emit = null;
+		if(deademit2) emit = (GameObject)Instantiate(deademit2, hit_Pos, transform.rotation);
 		if(mahoulight)mahoulight.enabled = true;
 		if(shield)shield.active = true;
 		
@@ -215,7 +216,7 @@ public class CharacterDamage : MonoBehaviour {
 		
 		StartCoroutine(FadeOut());
 		
-		if( deademit2)Destroy(deademit2);
+		if( emit)Destroy(emit);
 	}
 	
 	/// <summary>

@@ -80,31 +80,30 @@ public class GameFlowController : MonoBehaviour {
 			Name_tag_script.tagFlag = 0;//ボスタグを出さないように
 			StartCoroutine(ResultMessage());//結果表示
 		}
-		// No flag is changed here, so WaitingInput starts again every frame while DamageFull stays
-		// 1; the timeScale check inside it keeps the pause from being set twice.
+		// DamageFull goes to 2 in the same frame, so WaitingInput starts once; the timeScale check
+		// inside it keeps the pause from being set twice.
 		if(moveairplane.DamageFull == 1){//ゲーム終了//ダメージ100%・・・
 			Name_tag_script.tagFlag = 0;//ボスタグを出さないように
 			StartCoroutine(WaitingInput());
+			moveairplane.DamageFull = 2;
 		}
 		
-		if(TimeLeft.bossTimer <= 0){//ゲームオーバー
+		if(TimeLeft.bossTimer <= 0 && moveairplane.stageclear != 2){//ゲームオーバー
 			StartCoroutine(ArertMessage(2));	//メッセージ1
 			moveairplane.stageclear = 2;//ゲーム終了
 			moveairplane.gameover = 1;//ボスに関連してるけどゲームオーバーにしてしまう
 			Name_tag_script.tagFlag = 0;//ボスタグを出さないように
-			// This block has no guard and reads bossTimer every frame, so the alert, the black
-			// fade and the continue wait start again each frame while bossTimer stays at or below
-			// zero.
+			// stageclear is 2 from here on, so the alert, the black fade and the continue wait
+			// start once.
 			StartCoroutine(WaitingInput());
 		}
 	}	
 	
 	public virtual IEnumerator msgprint(object msgnum,object windowNum){	//メッセージ表示
-		// The timer is paused while a message shows and restarted only if the texture exists; a
-		// null entry leaves timerStop set with no restart.
-		TimeLeft.timerStop = 1;
+		// The timer is paused while a message shows; a null entry shows nothing and leaves it running.
 		int num = (int)msgnum;
 		if(msgtext[num]!=null){//表示させるメッセージのテクスチャがnullかどうか
+			TimeLeft.timerStop = 1;
 			Rect inset = msgtext[num].pixelInset;
 			inset.x = -400;
 			inset.y = -240;
@@ -186,7 +185,7 @@ public class GameFlowController : MonoBehaviour {
 
 		/// <summary>
 		/// Timeline after a clear: result shown at 6 s, count-up from 9 s, white fade 5 s after it
-		/// ends, title scene 8 s later.
+		/// ends, title scene 10 s later.
 		/// </summary>
 		public virtual IEnumerator ResultMessage(){	
 		yield return new WaitForSeconds(6);
@@ -200,7 +199,7 @@ public class GameFlowController : MonoBehaviour {
 		moveairplane.Total_Score = System.Convert.ToInt32(Result_score.Total_ScoreTMP);
 		yield return new WaitForSeconds(5);
 		StartCoroutine(fadeWhite());	//画面自体の移動
-		yield return new WaitForSeconds(8);
+		yield return new WaitForSeconds(10);
 		
 		Application.LoadLevel(0);//1つ前の画面に戻る
 		Destroy(this);
@@ -299,8 +298,8 @@ public class GameFlowController : MonoBehaviour {
 		whiteTexture.pixelInset = inset;
 		float alphaFadeValue = 0;
 		whiteTexture.color = new Color(1, 1, 1, alphaFadeValue);
-		// 0.01 per 0.1 s reaches full white after about 100 steps, roughly 10 seconds, longer than
-		// the 8 s wait before the scene load.
+		// 0.01 per 0.1 s reaches full white after about 100 steps, roughly 10 seconds, the wait
+		// before the scene load.
 		while (alphaFadeValue < 1.0f)
 		{
 			alphaFadeValue += 0.01f;
@@ -323,7 +322,7 @@ public class GameFlowController : MonoBehaviour {
 	public virtual IEnumerator WaitNextStage(){
 		yield return new WaitForSeconds(16);
 		StartCoroutine(fadeWhite());	//画面自体の移動
-		yield return new WaitForSeconds(8);
+		yield return new WaitForSeconds(10);
 		Application.LoadLevel(0);//1つ前の画面に戻る
 		Destroy(this);
 	}
