@@ -90,8 +90,8 @@ public class JobTests
 	[Fact]
 	public void G1_SquadSpawnAndControlSwitch()
 	{
-		Play.Stage(1, 2, 3);
-		GameObject first = Play.Find("Aircraft1(Clone)"), second = Play.Find("Aircraft2(Clone)"), third = Play.Find("Aircraft3(Clone)");
+		Play.Stage(1, 2, 4);
+		GameObject first = Play.Find("Aircraft1(Clone)"), second = Play.Find("Aircraft2(Clone)"), third = Play.Find("Aircraft4(Clone)");
 		Play.Near(Play.Find("SpawnPoint1").transform.position, first.transform.position, 1);
 		Assert.Same(first, Play.Leader);
 		Assert.Same(first.transform.Find("mover/Nametag_pos"), Name_tag_script.target0);
@@ -106,6 +106,7 @@ public class JobTests
 		Assert.Same(Play.Find("SpawnPoint3").transform, first.GetComponent<moveairplane_NpcControlA>().Npc_pos);
 		Play.Press("Changer");
 		Assert.Same(third, Play.Leader);
+		Assert.Same(Play.Find("SpawnPoint3").transform, Play.Find<SmoothFollow_FinishCam>("FinishCam_root").currentTarget);
 		Play.Press("Changer");
 		Assert.Same(first, Play.Leader);
 	}
@@ -196,6 +197,12 @@ public class JobTests
 		var bullet = GameObject.FindGameObjectsWithTag("PlayerWeapon").Select(b => b.GetComponent<bullet_collision>()).Single(b => b.target);
 		Play.Wait(2);
 		Assert.Equal(0, bullet.target.renderer.material.color.a);
+		// A bullet that enters from inside the enemy: the ray misses it, the hit still counts.
+		int hits = Result_score.Totalhits;
+		Object.Instantiate(Play.Leader.GetComponent<SW_Weapon_Script2>().mcgunBullet, target.transform.position, Quaternion.identity);
+		Play.Keys();
+		Assert.Equal(60, target.hitPoints);
+		Assert.Equal(hits + 1, Result_score.Totalhits);
 
 		Play.Stage(5, 2, 3);
 		Play.Wait(7.8);
@@ -204,6 +211,11 @@ public class JobTests
 		Assert.Null(Play.Find("Enemy1"));
 		Assert.Equal(100, moveairplane.Total_Score);
 		Assert.Equal(1, Result_score.Totalhits);
+		Play.Leader.transform.Find("effectCollision").position = Play.Find("Enemy2").transform.position;
+		Play.Keys();
+		Play.Keys();
+		Assert.Null(Play.Find("Enemy2"));
+		Assert.Equal(200, moveairplane.Total_Score);
 	}
 
 	[Fact]
@@ -379,6 +391,11 @@ public class JobTests
 		var tag = Play.Find<GUITexture>("Nametag");
 		Play.Near(Camera.main.WorldToViewportPoint(Name_tag_script.target0.position), tag.transform.position, 0.01f);
 		Assert.NotNull(Play.Shown("Nametag"));
+		Transform view = Camera.main.transform;
+		Name_tag_script.target0 = new GameObject("behind").transform;
+		Name_tag_script.target0.position = view.position - view.forward * 50;
+		Play.Keys();
+		Assert.Null(Play.Shown("Nametag"));
 		Name_tag_script.tagFlag = 0;
 		Play.Keys();
 		Assert.Null(Play.Shown("Nametag"));

@@ -102,6 +102,9 @@ public class RuleTests
 		Play.Keys();
 		Assert.Equal("   General", Play.At(672, 420).Text);
 		Assert.Equal("036100", Play.At(736, 540).Text);
+		moveairplane.Total_Score = 3000;
+		Play.Keys();
+		Assert.Equal(" Lieutenant", Play.At(672, 420).Text);
 	}
 
 	[Fact]
@@ -168,6 +171,12 @@ public class RuleTests
 		Assert.True(Play.Heard("level 0 select loaded"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Continue.ContinueFlg);
+
+		Play.Stage(1, 2, 3);
+		Play.Find<GameFlowController>("GameFlow").currentStage = 0;
+		Continue.ContinueFlg = true;
+		Play.Keys("y");
+		Assert.True(Play.Heard("level 0 select loaded"));
 	}
 
 	[Fact]

@@ -27,7 +27,7 @@ public class Continue : MonoBehaviour {
 				ContinueFlg = false;
 				// The statics are cleared after LoadLevel is requested, because the scene changes
 				// at the end of the frame.
-				Application.LoadLevel("strike_w_STAGE01");
+				Application.LoadLevel(stage);
 				moveairplane.stageclear = 0;
 				moveairplane.gameover = 0;
 				Destroy(this);

@@ -100,51 +100,51 @@ public class Name_tag_script : MonoBehaviour
 	{
 		if (tagFlag == 1) {
 			// The else binds to the inner if, so with a missing tag nothing happens, and with a
-			// missing or destroyed target the tag is parked while it stays active.
-			if (Nametag) if (target0) {
+			// missing or destroyed target, or one behind the camera, the tag is parked while it
+			// stays active.
+			if (Nametag) if (target0 && Camera.main.WorldToViewportPoint(target0.position).z > 0) {
 				Nametag.guiTexture.active = true;
 				// Viewport space puts the visible area in 0..1 for x and y, the same space a
-				// GUITexture position uses; a target behind the camera still gets a position, with
-				// negative z.
+				// GUITexture position uses; a target behind the camera gets negative z.
 				Nametag.transform.position = Camera.main.WorldToViewportPoint(target0.position);
 			} else Nametag.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag1) if (target1) {
+			if (Nametag1) if (target1 && Camera.main.WorldToViewportPoint(target1.position).z > 0) {
 				Nametag1.guiTexture.active = true;
 				Nametag1.transform.position = Camera.main.WorldToViewportPoint(target1.position);
 			} else Nametag1.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag2) if (target2) {
+			if (Nametag2) if (target2 && Camera.main.WorldToViewportPoint(target2.position).z > 0) {
 				Nametag2.guiTexture.active = true;
 				Nametag2.transform.position = Camera.main.WorldToViewportPoint(target2.position);
 			} else Nametag2.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag3) if (target3) {
+			if (Nametag3) if (target3 && Camera.main.WorldToViewportPoint(target3.position).z > 0) {
 				Nametag3.guiTexture.active = true;
 				Nametag3.transform.position = Camera.main.WorldToViewportPoint(target3.position);
 			} else Nametag3.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag4) if (target4) {
+			if (Nametag4) if (target4 && Camera.main.WorldToViewportPoint(target4.position).z > 0) {
 				Nametag4.guiTexture.active = true;
 				Nametag4.transform.position = Camera.main.WorldToViewportPoint(target4.position);
 			} else Nametag4.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag5) if (target5) {
+			if (Nametag5) if (target5 && Camera.main.WorldToViewportPoint(target5.position).z > 0) {
 				Nametag5.guiTexture.active = true;
 				Nametag5.transform.position = Camera.main.WorldToViewportPoint(target5.position);
 			} else Nametag5.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag6) if (target6) {
+			if (Nametag6) if (target6 && Camera.main.WorldToViewportPoint(target6.position).z > 0) {
 				Nametag6.guiTexture.active = true;
 				Nametag6.transform.position = Camera.main.WorldToViewportPoint(target6.position);
 			} else Nametag6.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag7) if (target7) {
+			if (Nametag7) if (target7 && Camera.main.WorldToViewportPoint(target7.position).z > 0) {
 				Nametag7.guiTexture.active = true;
 				Nametag7.transform.position = Camera.main.WorldToViewportPoint(target7.position);
 			} else Nametag7.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag8) if (target8) {
+			if (Nametag8) if (target8 && Camera.main.WorldToViewportPoint(target8.position).z > 0) {
 				Nametag8.guiTexture.active = true;
 				Nametag8.transform.position = Camera.main.WorldToViewportPoint(target8.position);
 			} else Nametag8.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag9) if (target9) {
+			if (Nametag9) if (target9 && Camera.main.WorldToViewportPoint(target9.position).z > 0) {
 				Nametag9.guiTexture.active = true;
 				Nametag9.transform.position = Camera.main.WorldToViewportPoint(target9.position);
 			} else Nametag9.transform.position = new Vector3(-1000, -1000, -1000);
-			if (Nametag10) if (target10) {
+			if (Nametag10) if (target10 && Camera.main.WorldToViewportPoint(target10.position).z > 0) {
 				Nametag10.guiTexture.active = true;
 				Nametag10.transform.position = Camera.main.WorldToViewportPoint(target10.position);
 			} else Nametag10.transform.position = new Vector3(-1000, -1000, -1000);

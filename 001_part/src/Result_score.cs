@@ -53,25 +53,25 @@ public class Result_score : MonoBehaviour
 			UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[]{new Rect(Screen.width / 2 + 96, 300, 160, 32), RuntimeServices.InvokeBinaryOperator("op_Addition", "00", ScoreTMP)}, typeof(MonoBehaviour));
 			int hitRatio = (int)Mathf.Clamp(Totalhits / TotalShotNum * 100, 0, 100);
 			GUI.Label(new Rect(Screen.width / 2 + 112, 360, 160, 32), RuntimeServices.op_Addition(RuntimeServices.op_Addition("    ", hitRatio), "%"));
-			// Any score reaches one of the first two branches, so only General (above 20000) or
-			// Colonel can show.
+			// From the top rank down: General above 20000, then Colonel from 8000, Major from 6000,
+			// Captain from 4000, Lieutenant from 2000 and Sergeant below that.
 			if (moveairplane.Total_Score > 20000) {
 				GUI.Label(new Rect(Screen.width / 2 + 32, 420, 320, 32), "   General");
 				Rankscore = 20000;
 			}
-			else if (moveairplane.Total_Score <= 20000) {
+			else if (moveairplane.Total_Score >= 8000) {
 				GUI.Label(new Rect(Screen.width / 2 + 32, 420, 320, 32), "   Colonel");
 				Rankscore = 10000;
 			}
-			else if (moveairplane.Total_Score < 8000) {
+			else if (moveairplane.Total_Score >= 6000) {
 				GUI.Label(new Rect(Screen.width / 2 + 32, 420, 320, 32), "     Major");
 				Rankscore = 8000;
 			}
-			else if (moveairplane.Total_Score < 6000) {
+			else if (moveairplane.Total_Score >= 4000) {
 				GUI.Label(new Rect(Screen.width / 2 + 32, 420, 320, 32), "   Captain");
 				Rankscore = 6000;
 			}
-			else if (moveairplane.Total_Score < 4000) {
+			else if (moveairplane.Total_Score >= 2000) {
 				GUI.Label(new Rect(Screen.width / 2 + 32, 420, 320, 32), " Lieutenant");
 				Rankscore = 4000;
 			}

@@ -80,13 +80,12 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
             i += 1;
         }
         
-        // players and playersPos are indexed by the aircraft number, not the slot, so both arrays
-        // need 12 entries.
+        // players is indexed by the aircraft number, so it needs 12 entries; playersPos by the slot.
         currentPlayer = this.players[this.selectedCharacter - 1];
         RuntimeServices.SetProperty(
                 UnityEngine.GameObject.Find("CamObject/FinishCam_root").GetComponent("SmoothFollow_FinishCam"),
                 "currentTarget",
-                this.playersPos[this.selectedCharacter - 1]);
+                this.playersPos[0]);
     }
     
     public virtual void Start()
@@ -154,7 +153,7 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
                 UnityEngine.GameObject.Find("CamObject/FinishCam_root").GetComponent("SmoothFollow_FinishCam"),
 
                     "currentTarget",
-                        this.playersPos[this.selectedCharacter - 1]);
+                        this.playersPos[0]);
             RuntimeServices.SetProperty(
                 this.players[PlayerNumber[2] - 1].GetComponent(
                             typeof(moveairplane_NpcControlA)),
@@ -232,7 +231,7 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
                         UnityEngine.GameObject.Find("CamObject/FinishCam_root").GetComponent("SmoothFollow_FinishCam"),
 
                                 "currentTarget",
-                                        this.playersPos[selectedCharacter - 1]);
+                                        this.playersPos[1]);
                 RuntimeServices.SetProperty(
                         this.players[PlayerNumber[2] - 1].GetComponent(
 
@@ -257,7 +256,7 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
                         UnityEngine.GameObject.Find("CamObject/FinishCam_root").GetComponent("SmoothFollow_FinishCam"),
 
                                     "currentTarget",
-                                            this.playersPos[selectedCharacter - 1]);
+                                            this.playersPos[2]);
                 RuntimeServices.SetProperty(
                         this.players[PlayerNumber[0] - 1].GetComponent(
 
@@ -282,7 +281,7 @@ public class SelectCharacter : UnityEngine.MonoBehaviour
                         UnityEngine.GameObject.Find("CamObject/FinishCam_root").GetComponent("SmoothFollow_FinishCam"),
 
                                     "currentTarget",
-                                            this.playersPos[selectedCharacter - 1]);
+                                            this.playersPos[0]);
                 RuntimeServices.SetProperty(
                         this.players[PlayerNumber[2] - 1].GetComponent(
 

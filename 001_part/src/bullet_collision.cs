@@ -24,11 +24,11 @@ public class bullet_collision : MonoBehaviour
 			RaycastHit hit;
 			hit = default(RaycastHit);
 			Vector3 direction = collideInfo.gameObject.transform.position - transform.position;
-			// The ray result supplies the impact point and normal; hit.collider is used without
-			// checking the raycast's return value.
-			Physics.Raycast(transform.position, direction, out hit);
-			UnityEngine.Object.Instantiate(impactPrefab, hit.point, Quaternion.LookRotation(hit.normal));
-			hit.collider.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+			// The ray result supplies the impact point and normal; a ray that misses (from inside
+			// the enemy) leaves no impact, and the damage goes to the enemy entered.
+			if (Physics.Raycast(transform.position, direction, out hit))
+				UnityEngine.Object.Instantiate(impactPrefab, hit.point, Quaternion.LookRotation(hit.normal));
+			collideInfo.SendMessageUpwards("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
 			target = collideInfo.gameObject;
 			// After two seconds sets the struck enemy's material alpha to 0.
 			Invoke("fadeOut", 2.0f);

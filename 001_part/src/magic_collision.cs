@@ -27,10 +27,10 @@ public class magic_collision : MonoBehaviour
 			RaycastHit hit;
 			hit = default(RaycastHit);
 			Vector3 direction = collideInfo.gameObject.transform.position - transform.position;
-			Physics.Raycast(transform.position, direction, out hit);
-			UnityEngine.Object.Instantiate(impactPrefab, hit.point, Quaternion.LookRotation(hit.normal));
+			if (Physics.Raycast(transform.position, direction, out hit))
+				UnityEngine.Object.Instantiate(impactPrefab, hit.point, Quaternion.LookRotation(hit.normal));
 			// Unlike bullet_collision, no fade is scheduled; only damage and the hit count apply.
-			hit.collider.SendMessageUpwards("ApplyDamage", (int)damage, SendMessageOptions.DontRequireReceiver);
+			collideInfo.SendMessageUpwards("ApplyDamage", (int)damage, SendMessageOptions.DontRequireReceiver);
 			Result_score.Totalhits = Result_score.Totalhits + 1;
 			yield return new WaitForSeconds(2f);
 		}
