@@ -382,6 +382,8 @@ public class JobTests
 			if (leader == 5) Assert.Equal(0.5f, ((CapsuleCollider)craft.Find("effectCollision").collider).radius);
 			if (leader == 5) Assert.True(craft.Find("hand1").GetComponent<TrailRenderer>().enabled);
 		}
+		Play.Wait(8);
+		Assert.InRange(Play.Leader.transform.Find("shieldglow").GetComponent<fade_color>().fade, 0.45f, 0.5f);
 	}
 
 	[Fact]
@@ -413,6 +415,9 @@ public class JobTests
 		Play.Keys();
 		Assert.Equal(2, Play.Count("enemy_blip"));
 		Assert.Equal(0, Play.Count("ally_blip"));
+		Play.Find<rader>("HUD").mapScale = 0.15f;
+		Play.Keys();
+		Assert.Equal(1, Play.Count("enemy_blip"));
 	}
 
 	[Fact]
@@ -444,7 +449,7 @@ public class JobTests
 		Assert.True(fire.emit);
 		Play.Wait(0.2);
 		Assert.False(fire.emit);
-		Assert.True(blast.GetComponent<Neuroi_Explo_erase>().FadeMaterial.GetColor("_Color").a < 1);
+		Assert.InRange(blast.GetComponent<Neuroi_Explo_erase>().FadeMaterial.GetColor("_Color").a, 0.95f, 0.999f);
 		Play.Wait(2.5);
 		Assert.False(blast);
 		Assert.True(explosion);

@@ -14,7 +14,7 @@ public class Neuroi_Explo_erase : MonoBehaviour
 	 public Material FadeMaterial;
 	 public Material FadeMaterialAlt;
 	
-	void LateUpdate (){
+	void Start (){
 		
 		StartCoroutine (FadeOut ());// Call vanishing function 
 	

@@ -34,11 +34,13 @@ public int emissiontimer;
 			}
 			
 			
-		// emitflag holds a boxed int, so this is true only once FadeIn has stored 1. emissiontimer
-		// counts frames, so the fade-out waits more than 400 frames.
+		// emitflag holds a boxed int, so this is true only once FadeIn has stored 1, and it is
+		// cleared as the one fade-out starts. emissiontimer counts frames, so the fade-out waits
+		// more than 400 frames.
 		if( object.Equals(emitflag, 1) && emissiontimer > 400 ){  /* Vanishing event */
 			
 			StartCoroutine (FadeOut ());
+			emitflag = 0;
 			
 			mahoulight.enabled = false;
 			if( shield ) shield.active = false;
@@ -75,8 +77,8 @@ public int emissiontimer;
 		}
 		fade = 0;
 		emissiontimer = 0;
-		// Clearing the flag and the timer stops the vanishing event from matching again until the
-		// next FadeIn.
+		// The flag is already clear; clearing the timer makes the next vanishing event wait 400
+		// more frames.
 		emitflag = 0;  /* multi-event prevention setting */ 
 }
 	

@@ -76,9 +76,9 @@ public class rader : MonoBehaviour
 		vecx *= mapScale;
 		vecy *= mapScale;
 
-		// The cutoff uses world distance before mapScale is applied. The player's own tagged
+		// The cutoff is the radar's radius on the map, after mapScale. The player's own tagged
 		// object is at distance 0 and draws at mapCenter.
-		if(distanceToPlayer <=800){
+		if(distanceToPlayer * mapScale <= mapSize/2){
 			GUI.DrawTexture(new Rect(mapCenter.x+vecx ,mapCenter.y+vecy, 8, 8), (Texture)aTexture);
 		
 		}
